@@ -1,16 +1,17 @@
 // Stand-in for the Java side of Google's analytics library (the jar that 001_Com binds):
-// com.google.analytics.tracking.android's GoogleAnalytics, Tracker and EasyTracker. Hits are kept
-// in GoogleAnalytics.Hits and printed as one line each; nothing is sent anywhere.
+// com.google.analytics.tracking.android's GoogleAnalytics, Tracker and EasyTracker. Each hit is
+// printed as one line, which Host keeps for tests; nothing is sent anywhere.
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Android.App;
 using Android.Content;
 
 namespace JavaVm.com.google.analytics.tracking.android {
 
 	public class GoogleAnalytics {
+		static readonly object gate = new object ();
 		static GoogleAnalytics instance;
-		public static readonly List<IDictionary<string, string>> Hits = new List<IDictionary<string, string>> ();
 		readonly Dictionary<string, Tracker> trackers = new Dictionary<string, Tracker> ();
 		Tracker defaultTracker;
 		bool optOut, debug;
@@ -18,7 +19,7 @@ namespace JavaVm.com.google.analytics.tracking.android {
 
 		public static GoogleAnalytics getInstance (object context)
 		{
-			lock (Hits)
+			lock (gate)
 				return instance ??= new GoogleAnalytics ();
 		}
 
@@ -53,10 +54,7 @@ namespace JavaVm.com.google.analytics.tracking.android {
 		{
 			if (optOut)
 				return;
-			lock (Hits) {
-				Hits.Add (new Dictionary<string, string> (hit));
-				sent++;
-			}
+			Interlocked.Increment (ref sent);
 			Host.Print ("analytics: " + string.Join (" ", hit.Select (p => p.Key + "=" + p.Value)));
 		}
 

@@ -127,7 +127,7 @@ namespace Java.Lang {
 
 		public IntPtr Handle { get; private set; }
 
-		protected virtual IntPtr ThresholdClass => Vm.ClassHandle (Vm.ClassOf (this));
+		protected virtual IntPtr ThresholdClass => IntPtr.Zero;
 		protected virtual Type ThresholdType => typeof (Object);
 
 		public static T GetObject<T> (IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => Vm.GetObject<T> (handle);

@@ -41,9 +41,8 @@ namespace Android.Views {
 		sealed class Token : IBinder {}
 		static readonly IBinder token = new Token ();
 
-		public View (Context context) { Context = context; }
+		public View (Context context) {}
 
-		public Context Context { get; }
 		public int Id { get; set; } = -1;
 		public IBinder WindowToken => token;
 		public event EventHandler Click;

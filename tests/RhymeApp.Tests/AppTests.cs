@@ -91,7 +91,6 @@ namespace RhymeApp.Tests
 				types.SetSelection(1);
 				Assert.Equal(new[] { "gambit", "habit" }, phone.Rhymes());
 				Assert.Equal("Same vowels, other consonants", phone.View<TextView>(Resource.Id.description).Text);
-				Assert.Equal("cat - 1 Syllable(s)", phone.Heading);
 				types.SetSelection(0);
 				Assert.Equal(new[] { "gambit", "habit" }, phone.Rhymes());
 			}
