@@ -132,11 +132,7 @@ namespace Java.Lang {
 
 		public static T GetObject<T> (IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => Vm.GetObject<T> (handle);
 
-		public void Dispose ()
-		{
-			Dispose (true);
-			GC.SuppressFinalize (this);
-		}
+		public void Dispose () => Dispose (true);
 
 		protected virtual void Dispose (bool disposing) => Vm.ForgetPeer (Handle, this);
 	}

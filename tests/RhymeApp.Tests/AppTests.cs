@@ -2,7 +2,6 @@ using System.Linq;
 using System.Threading;
 using Android.App;
 using Android.Widget;
-using RhymeApp;
 using Xunit;
 
 namespace RhymeApp.Tests

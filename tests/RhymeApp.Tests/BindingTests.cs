@@ -3,7 +3,6 @@ using Android.App;
 using Android.Runtime;
 using Com.Google.Analytics.Tracking.Android;
 using Com.Google.Android.Gms.Analytics.Internal;
-using RhymeApp;
 using Xunit;
 
 namespace RhymeApp.Tests

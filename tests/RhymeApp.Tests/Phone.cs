@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Views;
 using Android.Widget;
-using RhymeApp;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
