@@ -405,9 +405,7 @@ namespace RhymeApp
                     }
 
 
-                    // The heading shows the requested syllable, which can differ from
-                    // ActiveSyllable after the fallback above.
-                    heading.Text = model.RhymeData.Word + " - " + syllable + " Syllable(s)";
+                    heading.Text = model.RhymeData.Word + " - " + model.ActiveSyllable + " Syllable(s)";
                 });
         }
 

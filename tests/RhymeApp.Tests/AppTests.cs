@@ -88,6 +88,7 @@ namespace RhymeApp.Tests
 				var types = phone.View<Spinner>(Resource.Id.rhymeTypes);
 				Thread.Sleep(600);
 				types.SetSelection(1);
+				Assert.Equal("cat - 2 Syllable(s)", phone.Heading);
 				Assert.Equal(new[] { "gambit", "habit" }, phone.Rhymes());
 				Assert.Equal("Same vowels, other consonants", phone.View<TextView>(Resource.Id.description).Text);
 				types.SetSelection(0);
