@@ -4,22 +4,22 @@ using Android.Runtime;
 
 namespace RhymeApp
 {
-	/// <summary>
-	/// Holds the model that every screen of the app shares.
-	/// </summary>
-	[Application]
-	public class RhymeApplication : Application
-	{
-		public Model model;
+    /// <summary>
+    /// Holds the model that every screen of the app shares.
+    /// </summary>
+    [Application]
+    public class RhymeApplication : Application
+    {
+        public Model model;
 
-		public RhymeApplication(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-		{
-		}
+        public RhymeApplication(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
 
-		public override void OnCreate()
-		{
-			base.OnCreate();
-			model = new Model();
-		}
-	}
+        public override void OnCreate()
+        {
+            base.OnCreate();
+            model = new Model();
+        }
+    }
 }
