@@ -38,6 +38,8 @@ namespace RhymeApp
 
         private Model model;
         private long timeElapsed;
+        private EventHandler<EmptyEventArgs> downloadBegan;
+        private EventHandler<EmptyEventArgs> downloadEnded;
 
         public void OnInit(OperationResult status)
         {
@@ -65,7 +67,7 @@ namespace RhymeApp
 
             model.Rhyme.RhymeData.NoNewData += NoNewData;
 
-            model.Rhyme.DownloadBegan += delegate(object sender, EmptyEventArgs data)
+            model.Rhyme.DownloadBegan += downloadBegan = delegate(object sender, EmptyEventArgs data)
             {
                 // Download events may arrive off the UI thread, so the progress indicator is
                 // toggled through RunOnUiThread.
@@ -74,7 +76,7 @@ namespace RhymeApp
                         SetProgressBarIndeterminateVisibility(true);
                     });
             };
-            model.Rhyme.DownloadEnded += delegate(object sender, EmptyEventArgs data)
+            model.Rhyme.DownloadEnded += downloadEnded = delegate(object sender, EmptyEventArgs data)
             {
                 RunOnUiThread(() =>
                     {
@@ -197,9 +199,9 @@ namespace RhymeApp
                 tracker.TrackEvent("Rhyme", "Loaded", model.RhymeData.Word, null);
                 model.SaveLatestWord(this);
 
-                // When arriving from a favourite, the favourite's rhyme type is used. A
-                // KeyNotFoundException is thrown if the new data lacks that type.
-                if (model.SelectedFavourite != null) 
+                // When arriving from a favourite, the favourite's rhyme type is used if the new
+                // data has it.
+                if (model.SelectedFavourite != null && model.RhymeData.rhymes.ContainsKey(model.SelectedFavourite.Type))
                     model.CurrentEntry = model.RhymeData.rhymes[model.SelectedFavourite.Type];
                 else
                     model.CurrentEntry = model.RhymeData.Default;
@@ -445,9 +447,13 @@ namespace RhymeApp
         }
         protected override void OnDestroy()
         {
-            // Only NewRhymeData is detached here. The other model handlers subscribed in OnCreate
-            // stay attached to the shared model.
+            // The handlers subscribed in OnCreate are detached from the shared model, and the
+            // speech engine is released.
             model.Rhyme.RhymeData.NewRhymeData -= NewRhymeData;
+            model.Rhyme.RhymeData.NoNewData -= NoNewData;
+            model.Rhyme.DownloadBegan -= downloadBegan;
+            model.Rhyme.DownloadEnded -= downloadEnded;
+            speech.Shutdown();
             EasyTracker.Instance.ActivityStop(this); ;
             base.OnDestroy();
         }

@@ -14,18 +14,25 @@ namespace Android.Speech.Tts {
 
 	// Each utterance is spoken as it is queued, so Flush finds nothing left to drop.
 	public class TextToSpeech : Java.Lang.Object {
+		bool shutDown;
+
 		public TextToSpeech (Context context, IOnInitListener listener) => listener.OnInit (OperationResult.Success);
 
 		public OperationResult SetSpeechRate (float speechRate) => OperationResult.Success;
 
 		public OperationResult Speak (string text, QueueMode queueMode, IDictionary<string, string> @params)
 		{
+			if (shutDown)
+				return OperationResult.Error;
 			Host.Print ("speech: " + text);
 			return OperationResult.Success;
 		}
 
 		public OperationResult PlaySilence (long durationInMs, QueueMode queueMode, IDictionary<string, string> @params) =>
 			Speak ("(silence " + durationInMs + " ms)", queueMode, @params);
+
+		// Releases the engine: it speaks no more.
+		public void Shutdown () => shutDown = true;
 
 		public interface IOnInitListener {
 			void OnInit (OperationResult status);

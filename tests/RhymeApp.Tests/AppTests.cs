@@ -164,6 +164,16 @@ namespace RhymeApp.Tests
                 Assert.Equal(1, phone.View<Spinner>(Resource.Id.rhymeTypes).SelectedItemPosition);
                 Assert.Equal(new[] { "gambit", "habit" }, phone.Rhymes());
                 Assert.Equal(1, phone.View<ListView>(Resource.Id.rhymeList).ScrolledTo);
+
+                // A favourite picked while the server is down still applies to the next load,
+                // whose data lacks its type "Near".
+                Host.SelectMenuItem(Resource.Id.action_favourites);
+                phone.Application.model.Rhyme.ServerUrl = "http://127.0.0.1:" + Phone.FreePort() + "/rhymes";
+                phone.Load(() => phone.View<ListView>(Resource.Id.list).PerformItemClick(phone.Row(Resource.Id.list, 0), 0, 0));
+                phone.Application.model.Rhyme.ServerUrl = phone.Url + "rhymes";
+                phone.Search("gravity");
+                Assert.Equal("gravity - 2 Syllable(s)", phone.Heading);
+                Assert.Equal(new[] { "levy" }, phone.Rhymes());
             }
         }
 
