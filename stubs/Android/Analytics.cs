@@ -1,4 +1,4 @@
-// Stand-in for the Java side of Google's analytics library (the jar that 001_Com binds):
+// Stand-in for the Java side of Google's analytics library (the jar that GoogleAnalyticsBinding binds):
 // com.google.analytics.tracking.android's GoogleAnalytics, Tracker and EasyTracker. Each hit is
 // printed as one line, which Host keeps for tests; nothing is sent anywhere.
 using System.Collections.Generic;
