@@ -37,7 +37,7 @@ namespace RhymeApp
         Toast errorToast;
 
         private Model model;
-        private long timeElapsed;
+        private long lastLoadTime;
         private EventHandler<EmptyEventArgs> downloadBegan;
         private EventHandler<EmptyEventArgs> downloadEnded;
 
@@ -93,7 +93,7 @@ namespace RhymeApp
             var button = FindViewById<ImageButton>(Resource.Id.search);
             editText = FindViewById<EditText>(Resource.Id.edit_text);
             // Listener on search button
-            button.Click += (object e, EventArgs m) => 
+            button.Click += (object sender, EventArgs e) => 
             {
                 // Close the keyboard after search
                 InputMethodManager inputMethodManager = (InputMethodManager)GetSystemService(Context.InputMethodService);
@@ -135,7 +135,7 @@ namespace RhymeApp
             model.Rhyme.LoadRhymes(model.LatestWord);
             // Recorded so the spinner's first selection event after startup falls inside the 500
             // ms guard in loadRhymeType.
-            timeElapsed = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+            lastLoadTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
 
             speech = new TextToSpeech(this, this);
             speech.SetSpeechRate(0.66f);
@@ -252,7 +252,7 @@ namespace RhymeApp
         public void load(){
             // Resets the timestamp used by the 500 ms guard, so spinner events caused by this
             // reload are ignored.
-            timeElapsed = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+            lastLoadTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
             showRhymes();
             loadRhymeTypes();
 
@@ -296,12 +296,12 @@ namespace RhymeApp
 
         void loadRhymeType(string rhymeType)
         {
-            Console.WriteLine(DateTime.Now.Ticks/TimeSpan.TicksPerMillisecond - timeElapsed);
+            Console.WriteLine(DateTime.Now.Ticks/TimeSpan.TicksPerMillisecond - lastLoadTime);
             // Selection events that arrive within 500 ms of the last load are ignored. This
             // filters out the spinner's own selection callbacks fired while it is being
             // repopulated. Example: if load ran at 10,000 ms and the event arrives at 10,300 ms,
             // the difference is 300, so it returns.
-            if (DateTime.Now.Ticks/TimeSpan.TicksPerMillisecond - timeElapsed  < 500)
+            if (DateTime.Now.Ticks/TimeSpan.TicksPerMillisecond - lastLoadTime  < 500)
             {
                 return;
             }
