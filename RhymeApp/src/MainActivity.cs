@@ -97,7 +97,7 @@ namespace RhymeApp
             {
                 // Close the keyboard after search
                 InputMethodManager inputMethodManager = (InputMethodManager)GetSystemService(Context.InputMethodService);
-                inputMethodManager.HideSoftInputFromWindow(editText.WindowToken, 0);
+                inputMethodManager.HideSoftInputFromWindow(editText.WindowToken, HideSoftInputFlags.None);
                 // Get the word
                 var word = editText.Text;
                 // Request new data from server using RhymeObject
@@ -390,7 +390,7 @@ namespace RhymeApp
 
                     // SDK levels 7 and below use SetSelection, which jumps straight to the row
                     // instead of animating the scroll.
-                    if ((int)Build.VERSION.SdkInt <= 7)
+                    if (Build.VERSION.SdkInt <= BuildVersionCodes.EclairMr1)
                     {
                         rhymeList.SetSelection(pos);
                     }

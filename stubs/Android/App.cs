@@ -245,9 +245,11 @@ namespace Android.OS {
 
 	public interface IBinder {}
 
+	public enum BuildVersionCodes { EclairMr1 = 7, Kitkat = 19 }
+
 	public static class Build {
 		public static class VERSION {
-			public static int SdkInt => 19;
+			public static BuildVersionCodes SdkInt => BuildVersionCodes.Kitkat;
 		}
 	}
 }

@@ -138,8 +138,10 @@ namespace Android.Views {
 }
 
 namespace Android.Views.InputMethods {
+	public enum HideSoftInputFlags { None = 0 }
+
 	public class InputMethodManager : Java.Lang.Object {
-		public bool HideSoftInputFromWindow (IBinder windowToken, int flags)
+		public bool HideSoftInputFromWindow (IBinder windowToken, HideSoftInputFlags flags)
 		{
 			Host.Print ("keyboard: hidden");
 			return true;
