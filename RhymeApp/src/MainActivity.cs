@@ -165,8 +165,7 @@ namespace RhymeApp
 
         void rhymeTypeListener(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            var item = (e.View as TextView).Text;
-            loadRhymeType(item);
+            loadRhymeType((e.View as TextView).Text);
         }
 
         void NoNewData(object sender, EmptyEventArgs data)
@@ -332,8 +331,7 @@ namespace RhymeApp
                         // Find returns null when no type matches the current entry's name, so the
                         // description lookup depends on the current entry's name appearing in
                         // rhymeTypes.
-                        var desc = model.RhymeData.rhymeTypes.Find((t) => (t.Name == model.CurrentEntry.Name)).Description;
-                        description.Text = desc;
+                        description.Text = model.RhymeData.rhymeTypes.Find((t) => (t.Name == model.CurrentEntry.Name)).Description;
                     }
 
                     typeAdapter.Clear();
@@ -454,7 +452,7 @@ namespace RhymeApp
             model.Rhyme.DownloadBegan -= downloadBegan;
             model.Rhyme.DownloadEnded -= downloadEnded;
             speech.Shutdown();
-            EasyTracker.Instance.ActivityStop(this); ;
+            EasyTracker.Instance.ActivityStop(this);
             base.OnDestroy();
         }
     }
